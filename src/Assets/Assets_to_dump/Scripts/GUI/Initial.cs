@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class Initial : MonoBehaviour
+{
+    public Texture buttonTexture;
+
+	// Use this for initialization
+	void Start ()
+	{
+	    Debug.Log(Screen.width);
+	}
+	
+	// Update is called once per frame
+	void Update ()
+	{
+	}
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class ButtonHomeBehaviour : ButtonsBehaviour {
+
+    public override void OnTouch()
+    {
+        FlowController.MainMenu();
+    }
+}

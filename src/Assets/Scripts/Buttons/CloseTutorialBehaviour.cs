@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class CloseTutorialBehaviour : ButtonsBehaviour {
+
+    public override void OnTouch()
+    {
+        FlowController.HideTutorial();
+    }
+}

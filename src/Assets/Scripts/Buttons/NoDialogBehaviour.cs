@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class NoDialogBehaviour : ButtonsBehaviour {
+    
+
+    public override void OnTouch()
+    {
+        FlowController.QuitDialogHide();
+    }
+}

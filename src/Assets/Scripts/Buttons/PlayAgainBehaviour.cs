@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class PlayAgainBehaviour : ButtonsBehaviour {
+
+    public override void OnTouch()
+    {
+        FlowController.NewGame();
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class PlayBehaviour : ButtonsBehaviour {
+
+    public override void OnTouch()
+    {
+        FlowController.NewGame();
+    }
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class ButtonTutorialBehaviour : ButtonsBehaviour 
+{
+
+    public override void OnTouch()
+    {
+        FlowController.ShowTutorial();
+    }
+}

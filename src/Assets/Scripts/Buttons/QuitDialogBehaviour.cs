@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class QuitDialogBehaviour : ButtonsBehaviour {
+
+    public override void OnTouch()
+    {
+        Application.Quit();
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class YesDialogBehaviour : ButtonsBehaviour {
+
+    public override void OnTouch()
+    {
+        Application.Quit();
+    }
+}

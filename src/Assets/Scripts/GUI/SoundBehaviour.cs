@@ -1,0 +1,39 @@
+using UnityEngine;
+using System.Linq;
+
+public class SoundBehaviour : MonoBehaviour
+{
+    public Texture2D S1;
+    public Texture2D S2;
+
+    private bool SoundManager;
+
+    public static Texture2D SoundEna;
+    public static Texture2D SoundDes;
+
+    // Use this for initialization
+    void Start()
+    {
+        SoundManager = true;
+        S1 = SoundEna;
+        S2 = SoundDes;
+    }
+
+    public void SetSound()
+    {
+        var sounds = FindObjectsOfType(typeof(GUITexture)) as GUITexture[];
+        GUITexture guiSound = sounds.FirstOrDefault(x => x.tag == "Sound");
+        if (SoundManager)
+        {
+            audio.mute = false;
+            SoundManager = false;
+            guiSound.texture = SoundDes;
+        }
+        else
+        {
+            audio.mute = true;
+            SoundManager = true;
+            guiSound.texture = SoundEna;  
+        }
+    }
+}
