@@ -15,7 +15,7 @@ public static class Program
         string line;
         while (!Application.QuitCalled && (line = Console.ReadLine()) != null)
         {
-            if (Run(line.Split(' ', StringSplitOptions.RemoveEmptyEntries)))
+            if (Run(line.Split((char[])null, StringSplitOptions.RemoveEmptyEntries)))
                 PrintScreen();
             else
                 Console.WriteLine("Cannot read '" + line + "': try tap X Y, escape, tilt X or wait S");

@@ -146,6 +146,7 @@ public class JobTests : SceneTest
     public void EscapeDuringAGameAsksToQuit()
     {
         Tap("Play");
+        Assert.False(Camera.main.GetComponent<GUILayer>().enabled);
         Escape();
         Engine.RunFrame(0.02f);
         Assert.Equal(Game.State.Paused, Game.GameState);
