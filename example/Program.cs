@@ -54,10 +54,7 @@ public static class Program
             Game.GameState, MainGame.Points, MainGame.Life, PlayerPrefs.GetInt("HighScore"), PlayerPrefs.GetInt("Audio"),
             Time.timeScale, AudioListener.pause, Camera.main.GetComponent<GUILayer>().enabled);
         foreach (GUITexture texture in UnityEngine.Object.FindObjectsOfType(typeof(GUITexture)))
-        {
-            var inset = texture.pixelInset;
-            Console.WriteLine("  {0}: {1} at {2:0} {3:0}", texture.gameObject.name, texture.texture.name, inset.x + inset.width / 2, inset.y + inset.height / 2);
-        }
+            Console.WriteLine("  {0}: {1} at {2:0} {3:0}", texture.gameObject.name, texture.texture.name, texture.pixelInset.center.x, texture.pixelInset.center.y);
         foreach (TextMesh text in UnityEngine.Object.FindObjectsOfType(typeof(TextMesh)))
             Console.WriteLine("  {0}: \"{1}\"", text.gameObject.name, text.text);
         foreach (AnimalsBehaviour animal in UnityEngine.Object.FindObjectsOfType(typeof(AnimalsBehaviour)))

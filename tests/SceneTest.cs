@@ -71,8 +71,7 @@ public abstract class SceneTest
     // Taps the middle of a button, or the screen point of an animal.
     protected static void Tap(string name)
     {
-        var texture = Find(name).GetComponent<GUITexture>();
-        Tap(new Vector2(texture.pixelInset.x + texture.pixelInset.width / 2, texture.pixelInset.y + texture.pixelInset.height / 2));
+        Tap(Find(name).GetComponent<GUITexture>().pixelInset.center);
     }
 
     protected static void Tap(AnimalsBehaviour animal)

@@ -99,6 +99,8 @@ namespace UnityEngine
             this.height = height;
         }
 
+        public Vector2 center => new Vector2(x + width / 2, y + height / 2);
+
         public bool Contains(Vector3 point)
         {
             return point.x >= x && point.x < x + width && point.y >= y && point.y < y + height;
