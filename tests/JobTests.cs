@@ -12,9 +12,13 @@ public class JobTests : SceneTest
         Assert.All(new[] { "Play", "Tutorial", "Sound", "Exit" }, button => Assert.True(Shown(button)));
         Assert.All(new[] { "Running", "GameOver", "QuitDialog", "Close" }, hidden => Assert.False(Shown(hidden)));
         Assert.True(Input.gyro.enabled);
-        Assert.Contains("DrawTexture (0, 0, 57800, 102400) Background", GUI.Drawn);
+        Assert.Contains("DrawTexture (0, 0, 578, 1024) Background", GUI.Drawn);
         Assert.Contains("Label (10, 10, 100, 100) 578x1024\n1x1", GUI.Drawn);
         Assert.False(AudioListener.pause);
+        Screen.width = 1156;
+        Screen.height = 2048;
+        Launch();
+        Assert.Contains("DrawTexture (0, 0, 1156, 2048) Background", GUI.Drawn);
     }
 
     [Fact]

@@ -112,14 +112,22 @@ public class RuleTests : SceneTest
         Tap("Play");
         var chicken = (ChickenBehaviour)WaitForAnimal("Chicken");
         chicken.DropRate = 0;
-        chicken.TranslateRate = 4;
+        chicken.TranslateRate *= 4;
         chicken.transform.position = new Vector3(0, 5, 0);
-        WaitFor(() => System.Math.Abs(chicken.transform.position.x) == 2, 0.6f);
-        var side = chicken.transform.position.x;
-        WaitFor(() => chicken.transform.position.x == -side, 1.1f);
+        // It moves on every frame, turns at -2, 2 and -2, and faces left (0) or right (180) as it goes.
+        for (var frame = 0; frame < 150; frame++)
+        {
+            var x = chicken.transform.position.x;
+            Engine.RunFrame(0.02f);
+            Assert.NotEqual(x, chicken.transform.position.x);
+            Assert.Equal(chicken.TranslateRate > 0 ? 180 : 0, chicken.transform.eulerAngles.y);
+        }
+        Assert.Equal(4, chicken.TranslateRate);
+        // Turned round, it still shifts the way the phone tilts.
+        Input.acceleration = new Vector3(-10, 0, 0);
+        var turned = chicken.transform.position.x;
         Engine.RunFrame(0.02f);
-        Engine.RunFrame(0.02f);
-        Assert.InRange(chicken.transform.position.x * side, -3.99f, 0);
+        Assert.True(chicken.transform.position.x < turned);
     }
 
     [Fact]

@@ -11,6 +11,8 @@ public abstract class SceneTest
     protected SceneTest()
     {
         PlayerPrefs.DeleteAll();
+        Screen.width = 578;
+        Screen.height = 1024;
         Launch();
     }
 

@@ -145,10 +145,32 @@ namespace UnityEngine
             rotation = new Quaternion(rotation.Value * System.Numerics.Quaternion.CreateFromYawPitchRoll(eulerAngles.y * radians, eulerAngles.x * radians, eulerAngles.z * radians));
         }
 
-        public void Translate(float x, float y, float z)
+        // Unity's Euler angles in degrees from 0 to 360, read from the rotation.
+        public Vector3 eulerAngles
         {
-            position += new Vector3(System.Numerics.Vector3.Transform(new System.Numerics.Vector3(x, y, z), rotation.Value));
+            get
+            {
+                var q = rotation;
+                return new Vector3(Degrees(Math.Asin(Math.Clamp(2.0 * (q.w * q.x - q.y * q.z), -1, 1))), Degrees(Math.Atan2(2.0 * (q.w * q.y + q.x * q.z), 1 - 2.0 * (q.x * q.x + q.y * q.y))), Degrees(Math.Atan2(2.0 * (q.w * q.z + q.x * q.y), 1 - 2.0 * (q.x * q.x + q.z * q.z))));
+            }
         }
+
+        public void Translate(float x, float y, float z, Space relativeTo = Space.Self)
+        {
+            var move = new System.Numerics.Vector3(x, y, z);
+            position += new Vector3(relativeTo == Space.World ? move : System.Numerics.Vector3.Transform(move, rotation.Value));
+        }
+
+        private static float Degrees(double radians)
+        {
+            return (float)((radians * 180 / Math.PI + 360) % 360);
+        }
+    }
+
+    public enum Space
+    {
+        World,
+        Self
     }
 
     // The host's side of the engine: it runs the frames and gives the input that a device would.

@@ -42,7 +42,7 @@ public abstract class AnimalsBehaviour : MonoBehaviour
             VerifyTouch();
 
             float translationX = Input.acceleration.x * Time.deltaTime * AcelerometerInfluence;
-            transform.Translate(translationX, 0, 0);
+            transform.Translate(translationX, 0, 0, Space.World);
             transform.position = new Vector3(Mathf.Clamp(transform.position.x, -2.5f, 2.5f), transform.position.y, transform.position.z);
         }
 	}

@@ -51,7 +51,7 @@ public static class MainScene
         var score = Child(running, "Score").AddComponent<TextMesh>();
 
         var chicken = Animal<ChickenBehaviour>("Chicken");
-        chicken.TranslateRate = 1;
+        chicken.TranslateRate = -1;
         var pig = Animal<PigBehaviour>("Pig");
         pig.Bacon = Animal<BaconBehaviour>("Bacon").gameObject;
         pig.Bacon.AddComponent<Rigidbody>();

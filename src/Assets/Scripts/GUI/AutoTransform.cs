@@ -12,7 +12,7 @@ public class AutoTransform : MonoBehaviour
 	void Start () 
     {
 
-        _textureScale = new Vector3(Screen.currentResolution.width * 100, Screen.currentResolution.height * 100);
+        _textureScale = new Vector3(Screen.currentResolution.width, Screen.currentResolution.height);
 
 	    float width = 578;
 	    float height = 1024;
@@ -24,7 +24,7 @@ public class AutoTransform : MonoBehaviour
 	    rx = Screen.width / width;
 	    ry = Screen.height / height;
     	
-	    _textureScale = new Vector3(_textureScale.x * rx, _textureScale.y * ry);
+	    _textureScale = new Vector3(_textureScale.x / rx, _textureScale.y / ry);
     	
     }
 	

@@ -25,13 +25,13 @@ public class SoundBehaviour : MonoBehaviour
         GUITexture guiSound = sounds.FirstOrDefault(x => x.tag == "Sound");
         if (SoundManager)
         {
-            audio.mute = false;
+            audio.mute = true;
             SoundManager = false;
             guiSound.texture = SoundDes;
         }
         else
         {
-            audio.mute = true;
+            audio.mute = false;
             SoundManager = true;
             guiSound.texture = SoundEna;  
         }
