@@ -63,9 +63,9 @@ public abstract class AnimalsBehaviour : MonoBehaviour
         {
             if (Input.GetTouch(0).phase == TouchPhase.Began)
             {
-                Ray mob = Camera.main.ScreenPointToRay(Input.GetTouch(0).position);
+                Ray ray = Camera.main.ScreenPointToRay(Input.GetTouch(0).position);
                 RaycastHit hit = new RaycastHit();
-                if (Physics.Raycast(mob, out hit, 10) && hit.collider.gameObject == gameObject)
+                if (Physics.Raycast(ray, out hit, 10) && hit.collider.gameObject == gameObject)
                 {
                     OnTouch();
                 }

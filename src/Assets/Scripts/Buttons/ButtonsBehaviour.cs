@@ -30,8 +30,8 @@ public abstract class ButtonsBehaviour : MonoBehaviour
     {
         if (Input.touchCount > 0)
         {
-            Touch toch = Input.GetTouch(0);
-			if (toch.phase == TouchPhase.Began)
+            Touch touch = Input.GetTouch(0);
+			if (touch.phase == TouchPhase.Began)
 			{
 				var pressed = guiTexture.HitTest(Input.GetTouch(0).position);
 			    if(pressed)
