@@ -42,7 +42,6 @@ namespace UnityEngine
 
         public bool activeSelf { get; private set; } = true;
         public bool activeInHierarchy => activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
-        public GameObject gameObject => this;
         public Transform transform => (Transform)Components[0];
         public Rigidbody rigidbody => GetComponent<Rigidbody>();
 

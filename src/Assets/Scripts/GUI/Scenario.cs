@@ -36,8 +36,8 @@ public class Scenario : MonoBehaviour
         var gameObjects = FindObjectsOfType(typeof (GameObject)) as GameObject[];
         foreach (var gameObject in gameObjects)
         {
-            if (gameObject.gameObject.GetComponent<AnimalsBehaviour>() != null ||
-                gameObject.gameObject.GetComponent<SpawnController>() != null)
+            if (gameObject.GetComponent<AnimalsBehaviour>() != null ||
+                gameObject.GetComponent<SpawnController>() != null)
                 gameObject.SetActive(false);
         }
         
