@@ -6,7 +6,7 @@ public class SoundBehaviour : MonoBehaviour
     public Texture2D S1;
     public Texture2D S2;
 
-    private bool SoundManager;
+    private bool _soundOn;
 
     public static Texture2D SoundEna;
     public static Texture2D SoundDes;
@@ -14,7 +14,7 @@ public class SoundBehaviour : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        SoundManager = true;
+        _soundOn = true;
         S1 = SoundEna;
         S2 = SoundDes;
     }
@@ -23,16 +23,16 @@ public class SoundBehaviour : MonoBehaviour
     {
         var sounds = FindObjectsOfType(typeof(GUITexture)) as GUITexture[];
         GUITexture guiSound = sounds.FirstOrDefault(x => x.tag == "Sound");
-        if (SoundManager)
+        if (_soundOn)
         {
             audio.mute = true;
-            SoundManager = false;
+            _soundOn = false;
             guiSound.texture = SoundDes;
         }
         else
         {
             audio.mute = false;
-            SoundManager = true;
+            _soundOn = true;
             guiSound.texture = SoundEna;  
         }
     }
